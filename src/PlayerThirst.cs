@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PlayerThirst : MonoBehaviour
+{
+    public bool desert;
+}
