@@ -42,10 +42,9 @@ var gate = new GameObject("Town Gate").AddComponent<returnToTown>();
 var thirst = gate.gameObject.AddComponent<PlayerThirst>();
 thirst.desert = true;
 
-Console.WriteLine("Scene: Main Camera at the origin; Player at the origin; menu, music, quest board and town gate.");
-Console.WriteLine(string.Join("; ", new (string, int, float)[] { ("Weapon1", w1.damage, w1.fireRate), ("Weapon2", w2.damage, w2.fireRate),
-    ("Weapon3", w3.damage, w3.fireRate), ("Weapon4", w4.damage, w4.fireRate), ("Weapon5", w5.damage, w5.fireRate) }
-    .Select(w => string.Format(inv, "{0} damage {1} fireRate {2}", w.Item1, w.Item2, w.Item3))));
+Console.WriteLine("Main Camera and Player at the origin; quest panels hidden; damage/fireRate of weapons 1-5: " +
+    string.Format(inv, "{0}/{1} {2}/{3} {4}/{5} {6}/{7} {8}/{9}", w1.damage, w1.fireRate, w2.damage, w2.fireRate,
+        w3.damage, w3.fireRate, w4.damage, w4.fireRate, w5.damage, w5.fireRate));
 Console.WriteLine($"bulletSpeed {shooter.bulletSpeed}; goblinQuestActive {quest.goblinQuestActive}, requiredKills {quest.requiredKills}; gate desert {thirst.desert}");
 
 string line;
