@@ -93,9 +93,10 @@ Music AddMusic()
 bool Set(string arg)
 {
     var parts = arg.Split(new[] { '.', ' ' }, 3);
-    var field = parts.Length == 3 ? player.GetComponent(parts[0])?.GetType().GetField(parts[1]) : null;
+    var component = parts.Length == 3 ? player.GetComponent(parts[0]) : null;
+    var field = component?.GetType().GetField(parts[1]);
     if (field == null) return false;
-    try { field.SetValue(player.GetComponent(parts[0]), Convert.ChangeType(parts[2], field.FieldType, inv)); }
+    try { field.SetValue(component, Convert.ChangeType(parts[2], field.FieldType, inv)); }
     catch (Exception e) when (e is FormatException || e is InvalidCastException) { return false; }
     return true;
 }

@@ -131,7 +131,7 @@ namespace UnityEngine
         /// <summary>Runs one frame of the given length.</summary>
         public static void Run(float seconds)
         {
-            var live = GameObject.all.Where(g => g.activeSelf).SelectMany(g => g.components).ToList();
+            var live = Object.FindObjectsOfType<Component>();
             foreach (var c in live.Where(c => !c.started))
             {
                 c.started = true;
