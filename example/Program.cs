@@ -57,7 +57,7 @@ while ((line = Console.ReadLine()) != null)
     switch (words[0])
     {
         case "button": menu.SendMessage("LoadScene", arg); break;
-        case "quest": board.gameObject.SendMessage("onClick"); break;
+        case "quest": board.onClick(); break;
         case "gate":
             var who = GameObject.FindGameObjectWithTag(arg)?.GetComponent<Collider2D>()
                 ?? new GameObject(arg) { tag = arg }.AddComponent<Collider2D>();

@@ -9,7 +9,7 @@ public class Quest : MonoBehaviour
     bool questActive4 = false;
     public GameObject quest1Ui;
 
-    void onClick()
+    public void onClick()
     {
         questActive1 = true;
     }

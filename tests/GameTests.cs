@@ -203,7 +203,7 @@ public class GameTests
         board.quest1Ui.SetActive(false);
         Frames(1);
         Assert.False(board.quest1Ui.activeSelf);
-        board.gameObject.SendMessage("onClick");
+        board.onClick();
         Frames(1);
         board.quest1Ui.SetActive(false);
         Frames(1);
