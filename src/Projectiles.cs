@@ -20,9 +20,9 @@ public class Projectiles : MonoBehaviour
         {
             Debug.Log(lastFire);
 
-            Vector2 playerPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+            Vector2 mouseScreenPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
             // Needs a camera tagged MainCamera.
-            Vector2 mousePos = Camera.main.ScreenToWorldPoint(playerPos);
+            Vector2 mousePos = Camera.main.ScreenToWorldPoint(mouseScreenPos);
             Debug.Log(mousePos);
             Vector2 bulletPos = new Vector2(transform.position.x, transform.position.y);
             Vector2 bulletDirection = mousePos - bulletPos;
