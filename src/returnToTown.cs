@@ -8,9 +8,9 @@ public class returnToTown : MonoBehaviour
     }
 
 
-    void OnTriggerEnter2D(Collider2D town)
+    void OnTriggerEnter2D(Collider2D other)
     {
-        if (town.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             SceneManager.LoadScene("MainMenu");
             // The scene load finishes later, so this still runs. It needs PlayerThirst on this
