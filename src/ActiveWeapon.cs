@@ -185,7 +185,7 @@ public class ActiveWeapon : MonoBehaviour
             weapon5Active.text = "Active";
         }
 
-        else if (weapon1 == false && weapon2 == false && weapon3 == false && weapon4 == false && weapon1 == false)
+        else if (weapon1 == false && weapon2 == false && weapon3 == false && weapon4 == false && weapon5 == false)
         {
             // Reached only when no flag is set. The weapon 1 stats and labels apply from the next
             // frame.
