@@ -14,8 +14,7 @@ public class MenuScript : MonoBehaviour
     void Start()
     {
         audio = GetComponent<AudioSource>();
-        GameObject findPlayer = GameObject.FindGameObjectWithTag("Player");
-        playerTrans = findPlayer.transform;
+        playerTrans = GameObject.FindGameObjectWithTag("Player").transform;
     }
 
     /// <summary>
